@@ -1,0 +1,84 @@
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>002_DeviceControlSample1: each job through its real Form1, the stand-in as the device.</summary>
+public class DeviceControlSample1Tests
+{
+    private static FormDriver Open(StandIn device)
+    {
+        FormDriver d = new FormDriver(() => new DeviceControlSample1.Form1());
+        d["TxtAddress1"] = d["TxtAddress2"] = d["TxtAddress3"] = "127.0.0.1";
+        d["TxtPort1"] = StandIn.PrinterPort.ToString();
+        d["TxtPort2"] = device.DisplayPort.ToString();
+        d["TxtPort3"] = device.ScannerPort.ToString();
+        return d;
+    }
+
+    [Fact]
+    public void SamplePrint1PrintsItsTextInOneJobAndCuts()
+    {
+        using (StandIn device = new StandIn())
+        using (FormDriver form = Open(device))
+        {
+            form.ClickExpecting("BtnSamplePrint1", 0);
+            byte[] printed = device.Printed();
+            string text = Encoding.UTF8.GetString(printed);
+            Assert.Contains("Device Control Sample 1\n\n", text);
+            Assert.Contains("\x1B" + "E\x01- Sample Print 1 -\n", text);
+            Assert.Contains("\x1BM\x02\x1B" + "E\x00" + "1234567890", text);
+            Assert.True(Bytes.Contains(printed, 0x1D, 0x56, 65, 0), "full cut");
+        }
+    }
+
+    [Fact]
+    public void SamplePrint2PrintsTheShopNameAsAnImageTheItemsAndTheBarcode()
+    {
+        using (StandIn device = new StandIn())
+        using (FormDriver form = Open(device))
+        {
+            form.ClickExpecting("BtnSamplePrint2", 0);
+            byte[] printed = device.Printed();
+            string text = Encoding.UTF8.GetString(printed);
+            Assert.True(Bytes.Contains(printed, 0x1D, 0x76, 0x30, 0), "the shop name as a raster image");
+            Assert.Contains("\nThank you very much.\nLooking forward to your visit again.\n", text);
+            Assert.Contains("1003  Orange juice       2    3.00\n", text);
+            Assert.Contains("\x1B-\x01\nSub Total  \x1B-\x00       22.50", text);
+            Assert.Contains("\x1Dk\x43\x0C" + "100000000012", text);
+        }
+    }
+
+    [Fact]
+    public void BarcodePrintSendsEachSymbologyAndTheQRCode()
+    {
+        using (StandIn device = new StandIn())
+        using (FormDriver form = Open(device))
+        {
+            form.ClickExpecting("BtnSamplePrint3", 0);
+            string text = Encoding.ASCII.GetString(device.Printed());
+            Assert.Contains("\x1Dk\x41\x0C" + "123456789012", text);
+            Assert.Contains("\x1Dk\x43\x0C" + "123456789012", text);
+            Assert.Contains("\x1Dk\x45\x06" + "ABC123", text);
+            Assert.Contains("\x1Dk\x49\x0A{BABCD1234", text);
+            Assert.Contains("\x1Dk\x47\x0A" + "A23456789A", text);
+            Assert.Contains("\x1D(k\x25\x00\x31\x50\x30http://www.printer-vendor.example/", text);
+        }
+    }
+
+    [Fact]
+    public void SearchFillsTheThreeAddressesAndAPortThatIsNoNumberIsRefused()
+    {
+        using (StandIn device = new StandIn())
+        using (FormDriver form = Open(device))
+        {
+            form["TxtAddress1"] = form["TxtAddress2"] = form["TxtAddress3"] = "";
+            var done = form.Click("BtnSearch");
+            Assert.Equal(new[] { new[] { "127.0.0.1", "02:00:00:00:91:00" } }, form.AnswerSearch(true));
+            form.Finish(done);
+            Assert.Equal("127.0.0.1", form["TxtAddress3"]);
+
+            form["TxtPort1"] = "91OO";
+            Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnSamplePrint1"));
+        }
+    }
+}
