@@ -5,15 +5,7 @@ using Xunit;
 /// <summary>002_DeviceControlSample1: each job through its real Form1, the stand-in as the device.</summary>
 public class DeviceControlSample1Tests
 {
-    private static FormDriver Open(StandIn device)
-    {
-        FormDriver d = new FormDriver(() => new DeviceControlSample1.Form1());
-        d["TxtAddress1"] = d["TxtAddress2"] = d["TxtAddress3"] = "127.0.0.1";
-        d["TxtPort1"] = StandIn.PrinterPort.ToString();
-        d["TxtPort2"] = device.DisplayPort.ToString();
-        d["TxtPort3"] = device.ScannerPort.ToString();
-        return d;
-    }
+    private static FormDriver Open(StandIn device) => FormDriver.Sample(() => new DeviceControlSample1.Form1(), device);
 
     [Fact]
     public void SamplePrint1PrintsItsTextInOneJobAndCuts()

@@ -49,6 +49,17 @@ public sealed class FormDriver : IDisposable
         Form = OnUi(() => { Form f = create(); f.Show(); return f; });
     }
 
+    /// <summary>A device control sample with its three addresses and ports set to the stand-in's.</summary>
+    public static FormDriver Sample(Func<Form> create, StandIn device)
+    {
+        FormDriver d = new FormDriver(create);
+        d["TxtAddress1"] = d["TxtAddress2"] = d["TxtAddress3"] = "127.0.0.1";
+        d["TxtPort1"] = StandIn.PrinterPort.ToString();
+        d["TxtPort2"] = device.DisplayPort.ToString();
+        d["TxtPort3"] = device.ScannerPort.ToString();
+        return d;
+    }
+
     public T Field<T>(string name) =>
         (T)Form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
 
