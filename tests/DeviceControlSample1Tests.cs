@@ -74,3 +74,38 @@ public class DeviceControlSample1Tests
         }
     }
 }
+
+/// <summary>002_DeviceControlSample1's line display and scanner, with the stand-in's.</summary>
+public class DeviceControlSample1DisplayAndScannerTests
+{
+    [Fact]
+    public void SampleDisplay1And2ShowTheirTwoRows()
+    {
+        using (StandIn device = new StandIn())
+        using (FormDriver form = FormDriver.Sample(() => new DeviceControlSample1.Form1(), device))
+        {
+            form.ClickExpecting("BtnSampleDisplay1", 0);
+            device.Screen("New York steak      ", "             $89.99-");
+            form.ClickExpecting("BtnSampleDisplay2", 0);
+            device.Screen("Thank you so much!  ", "            $299.99-");
+        }
+    }
+
+    [Fact]
+    public void ScannerGoesOnlineListsEachCodeGoesOfflineAndStopsOnDisconnect()
+    {
+        using (StandIn device = new StandIn())
+        using (FormDriver form = FormDriver.Sample(() => new DeviceControlSample1.Form1(), device))
+        {
+            form.ClickExpecting("BtnScannerConnect", 0);
+            form.Until(() => form.Field<TextBox>("TxtStatus").Text == "Online", "scanner online");
+            device.Scan("4901234567894");
+            device.Scan("ABC-123");
+            form.Until(() => form.Field<TextBox>("TxtScanData").Text == "4901234567894\r\nABC-123", "two codes, two lines");
+            device.EndInput();
+            form.Until(() => form.Field<TextBox>("TxtStatus").Text == "Offline", "scanner offline");
+            form.ClickExpecting("BtnScannerDisconnect", 0);
+            Assert.Equal("Stopped", form["TxtStatus"]);
+        }
+    }
+}

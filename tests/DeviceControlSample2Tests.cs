@@ -102,3 +102,41 @@ public class DeviceControlSample2Tests
         }
     }
 }
+
+/// <summary>001_DeviceControlSample2's line display and its closing, with the stand-in's display.</summary>
+public class DeviceControlSample2DisplayTests
+{
+    [Fact]
+    public void DisplayConnectStatusSampleAndClear()
+    {
+        using (StandIn device = new StandIn())
+        using (FormDriver form = FormDriver.Sample(() => new DeviceControlSample2.Form1(), device))
+        {
+            Assert.Equal(new[] { "LineDisplay Connect Success. " }, form.ClickExpecting("BtnDisplayConnect"));
+            Assert.Equal(new[] { "DisplayCheck() : Success\n" }, form.ClickExpecting("BtnDisplayStatus"));
+            Assert.Equal(new[] { "Display Success." }, form.ClickExpecting("BtnSampleDisplay"));
+            device.Screen("Thank you so much!  ", "            $299.99-");
+            Assert.Equal(new[] { "Display Success." }, form.ClickExpecting("BtnSampleDisplay2"));
+            device.Screen(new string(' ', 20), new string(' ', 20));
+            Assert.Equal(new[] { "LineDisplay Disconnect Success." }, form.ClickExpecting("BtnDisplayDisconnect"));
+            Assert.Equal(new[] { "DisplayCheck() Error : 1002" }, form.ClickExpecting("BtnDisplayStatus"));
+        }
+    }
+
+    [Fact]
+    public void ClosingTheWindowReleasesAllThreeConnectedDevices()
+    {
+        using (StandIn device = new StandIn())
+        {
+            FormDriver form = FormDriver.Sample(() => new DeviceControlSample2.Form1(), device);
+            form.ClickExpecting("BtnPrinterConnect");
+            form.ClickExpecting("BtnDisplayConnect");
+            form.ClickExpecting("BtnScannerConnect", 0);
+            form.Until(() => form.Field<System.Windows.Forms.TextBox>("TxtStatus").Text == "Online", "scanner online");
+            form.Dispose();
+            Assert.Equal(1002, form.Field<com.citizen.sdk.ESCPOSPrinter>("printer").Disconnect());
+            Assert.Equal(1002, form.Field<com.citizen.sdk.LineDisplay>("display").Disconnect());
+            Assert.Equal(1002, form.Field<com.citizen.sdk.Scanner>("scanner").Disconnect());
+        }
+    }
+}

@@ -210,14 +210,20 @@ public sealed class StandIn : IDisposable
         throw new TimeoutException("the stand-in did not print the line waited for");
     }
 
-    /// <summary>The last two rows that the display part printed.</summary>
-    public string[] Screen()
+    /// <summary>Waits until the two rows that the display part printed last are these.</summary>
+    public void Screen(string row1, string row2)
     {
-        lock (lines)
+        string[] shown = null;
+        for (int i = 0; i < 100; i++, Thread.Sleep(100))
         {
-            List<string> rows = lines.Where(l => l.StartsWith("display: |")).Select(l => l.Substring(10, 20)).ToList();
-            return rows.Skip(rows.Count - 2).ToArray();
+            lock (lines)
+            {
+                List<string> rows = lines.Where(l => l.StartsWith("display: |")).Select(l => l.Substring(10, 20)).ToList();
+                shown = rows.Skip(rows.Count - 2).ToArray();
+            }
+            if (shown.SequenceEqual(new[] { row1, row2 })) return;
         }
+        Assert.Equal(new[] { row1, row2 }, shown);
     }
 
     /// <summary>Everything that reached the printer part, in the order of its job files.</summary>

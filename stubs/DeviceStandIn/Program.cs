@@ -43,7 +43,7 @@ static class Program
         TcpListener scanner = Listen("scanner");
         Serve(Listen("printer"), Printer);
         Serve(Listen("display"), Display);
-        Serve(scanner, c => { scannerClient = c; });
+        Serve(scanner, c => { scannerClient = c; while (c.GetStream().ReadByte() >= 0) { } });
         Console.WriteLine("ready: printer {0}, display {1}, scanner {2}", options["printer"], options["display"], options["scanner"]);
         for (string line = Console.ReadLine(); line != null; line = Console.ReadLine())
         {
@@ -73,7 +73,7 @@ static class Program
                 while (true)
                 {
                     TcpClient c = listener.AcceptTcpClient();
-                    new Thread(() => { try { handle(c); } catch (IOException) { } finally { c.Close(); } }) { IsBackground = true }.Start();
+                    new Thread(() => { try { handle(c); } catch (Exception) { } finally { c.Close(); } }) { IsBackground = true }.Start();
                 }
             }
             catch (SocketException) { }
