@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -26,7 +24,7 @@ public sealed class FormDriver : IDisposable
     static FormDriver()
     {
         // The UI thread must not touch this class's statics before this constructor has ended.
-        int printerPort = StandIn.PrinterPort;
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(StandIn).TypeHandle);
         ManualResetEvent ready = new ManualResetEvent(false);
         Control marshal = null;
         Thread t = new Thread(() =>
@@ -160,22 +158,18 @@ public sealed class FormDriver : IDisposable
 /// <summary>The device stand-in from stubs/, started as its own process on 127.0.0.1.</summary>
 public sealed class StandIn : IDisposable
 {
-    /// <summary>The printer port, one for the whole run: the SDK's setting reads it once.</summary>
-    public static readonly int PrinterPort = FreePort();
-    public readonly int DisplayPort = FreePort(), ScannerPort = FreePort();
+    /// <summary>
+    /// Ports outside the range the system hands out to clients. The printer's is one for the whole
+    /// run, since the SDK's setting is read once; display and scanner get new ones each time, since
+    /// the port of a connection that the stand-in closed first stays taken for a while.
+    /// </summary>
+    public const int PrinterPort = 19100;
+    private static int started;
+    public readonly int DisplayPort = 19200 + started, ScannerPort = 19300 + started++;
 
     static StandIn()
     {
         Environment.SetEnvironmentVariable("DEVICE_SDK_PORT", PrinterPort.ToString());
-    }
-
-    private static int FreePort()
-    {
-        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
     }
 
     private readonly Process process;
