@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>002_DeviceControlSample1: each job through its real Form1, the stand-in as the device.</summary>
 public class DeviceControlSample1Tests
 {
-    private static FormDriver Open(StandIn device) => FormDriver.Sample(() => new DeviceControlSample1.Form1(), device);
+    internal static FormDriver Open(StandIn device) => FormDriver.Sample(() => new DeviceControlSample1.Form1(), device);
 
     [Fact]
     public void SamplePrint1PrintsItsTextInOneJobAndCuts()
@@ -82,7 +82,7 @@ public class DeviceControlSample1DisplayAndScannerTests
     public void SampleDisplay1And2ShowTheirTwoRows()
     {
         using (StandIn device = new StandIn())
-        using (FormDriver form = FormDriver.Sample(() => new DeviceControlSample1.Form1(), device))
+        using (FormDriver form = DeviceControlSample1Tests.Open(device))
         {
             form.ClickExpecting("BtnSampleDisplay1", 0);
             device.Screen("New York steak      ", "             $89.99-");
@@ -95,7 +95,7 @@ public class DeviceControlSample1DisplayAndScannerTests
     public void ScannerGoesOnlineListsEachCodeGoesOfflineAndStopsOnDisconnect()
     {
         using (StandIn device = new StandIn())
-        using (FormDriver form = FormDriver.Sample(() => new DeviceControlSample1.Form1(), device))
+        using (FormDriver form = DeviceControlSample1Tests.Open(device))
         {
             form.ClickExpecting("BtnScannerConnect", 0);
             form.Until(() => form.Field<TextBox>("TxtStatus").Text == "Online", "scanner online");

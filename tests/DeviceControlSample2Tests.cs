@@ -4,7 +4,7 @@ using Xunit;
 /// <summary>001_DeviceControlSample2: each job through its real Form1, the stand-in as the device.</summary>
 public class DeviceControlSample2Tests
 {
-    private static FormDriver Open(StandIn device) => FormDriver.Sample(() => new DeviceControlSample2.Form1(), device);
+    internal static FormDriver Open(StandIn device) => FormDriver.Sample(() => new DeviceControlSample2.Form1(), device);
 
     [Fact]
     public void SearchReportsNothingFoundKeepsTheAddressesOnCancelAndFillsThemOnOK()
@@ -110,7 +110,7 @@ public class DeviceControlSample2DisplayTests
     public void DisplayConnectStatusSampleAndClear()
     {
         using (StandIn device = new StandIn())
-        using (FormDriver form = FormDriver.Sample(() => new DeviceControlSample2.Form1(), device))
+        using (FormDriver form = DeviceControlSample2Tests.Open(device))
         {
             Assert.Equal(new[] { "LineDisplay Connect Success. " }, form.ClickExpecting("BtnDisplayConnect"));
             Assert.Equal(new[] { "DisplayCheck() : Success\n" }, form.ClickExpecting("BtnDisplayStatus"));
@@ -128,7 +128,7 @@ public class DeviceControlSample2DisplayTests
     {
         using (StandIn device = new StandIn())
         {
-            FormDriver form = FormDriver.Sample(() => new DeviceControlSample2.Form1(), device);
+            FormDriver form = DeviceControlSample2Tests.Open(device);
             form.ClickExpecting("BtnPrinterConnect");
             form.ClickExpecting("BtnDisplayConnect");
             form.ClickExpecting("BtnScannerConnect", 0);
