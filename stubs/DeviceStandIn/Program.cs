@@ -104,6 +104,8 @@ static class Program
                 int b2 = s.ReadByte(), b3 = b2 == 0x04 ? s.ReadByte() : -1;
                 if (b3 >= 0)
                 {
+                    // What came before is on disk before the printer answers.
+                    job?.Flush();
                     s.WriteByte(Status(b3));
                     continue;
                 }
@@ -124,7 +126,6 @@ static class Program
     {
         if (job == null) job = File.Create(Path.Combine(options["out"], "job-" + Interlocked.Increment(ref jobs) + ".prn"));
         job.WriteByte((byte)b);
-        job.Flush();
         n++;
     }
 
