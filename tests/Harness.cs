@@ -111,18 +111,13 @@ public sealed class FormDriver : IDisposable
     /// <summary>Waits for an open form that matches, and acts on it on the UI thread.</summary>
     public void Dialog(Func<Form, bool> match, Action<Form> act)
     {
-        for (int i = 0; i < 300; i++)
+        bool found = Wait.For(() => OnUi(() =>
         {
-            bool found = OnUi(() =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != Form && x.Visible && match(x));
-                if (f != null) act(f);
-                return f != null;
-            });
-            if (found) return;
-            Thread.Sleep(100);
-        }
-        throw new TimeoutException("no dialog appeared");
+            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != Form && x.Visible && match(x));
+            if (f != null) act(f);
+            return f != null;
+        }));
+        if (!found) throw new TimeoutException("no dialog appeared");
     }
 
     /// <summary>
@@ -145,8 +140,7 @@ public sealed class FormDriver : IDisposable
     /// <summary>Waits until a condition on the form holds, checked on the UI thread.</summary>
     public void Until(Func<bool> condition, string what)
     {
-        for (int i = 0; i < 300 && !OnUi(condition); i++) Thread.Sleep(100);
-        Assert.True(OnUi(condition), what);
+        Assert.True(Wait.For(() => OnUi(condition)), what);
     }
 
     public void Dispose()
@@ -192,31 +186,25 @@ public sealed class StandIn : IDisposable
     /// <summary>Waits for a console line of the stand-in that matches, and returns it.</summary>
     public string WaitFor(Func<string, bool> match)
     {
-        for (int i = 0; i < 300; i++)
-        {
-            lock (lines)
-            {
-                string l = lines.FirstOrDefault(match);
-                if (l != null) return l;
-            }
-            Thread.Sleep(100);
-        }
-        throw new TimeoutException("the stand-in did not print the line waited for");
+        string l = null;
+        if (!Wait.For(() => { lock (lines) return (l = lines.FirstOrDefault(match)) != null; }))
+            throw new TimeoutException("the stand-in did not print the line waited for");
+        return l;
     }
 
     /// <summary>Waits until the two rows that the display part printed last are these.</summary>
     public void Screen(string row1, string row2)
     {
         string[] shown = null;
-        for (int i = 0; i < 100; i++, Thread.Sleep(100))
+        Wait.For(() =>
         {
             lock (lines)
             {
                 List<string> rows = lines.Where(l => l.StartsWith("display: |")).Select(l => l.Substring(10, 20)).ToList();
                 shown = rows.Skip(rows.Count - 2).ToArray();
             }
-            if (shown.SequenceEqual(new[] { row1, row2 })) return;
-        }
+            return shown.SequenceEqual(new[] { row1, row2 });
+        }, 100);
         Assert.Equal(new[] { row1, row2 }, shown);
     }
 
@@ -241,6 +229,17 @@ public sealed class StandIn : IDisposable
         if (!process.HasExited) process.Kill();
         process.WaitForExit();
         if (Directory.Exists(Out)) Directory.Delete(Out, true);
+    }
+}
+
+public static class Wait
+{
+    /// <summary>Checks every 100 ms, at most tries times, until done holds; false if it never did.</summary>
+    public static bool For(Func<bool> done, int tries = 300)
+    {
+        for (int i = 0; i < tries; i++, Thread.Sleep(100))
+            if (done()) return true;
+        return false;
     }
 }
 
