@@ -58,7 +58,7 @@ public class DeviceControlSample1Tests
     }
 
     [Fact]
-    public void SearchFillsTheThreeAddressesAndAPortThatIsNoNumberIsRefused()
+    public void SearchFillsTheThreeAddressesAndAPortThatIsNoNumberOrTooLargeIsRefused()
     {
         using (StandIn device = new StandIn())
         using (FormDriver form = Open(device))
@@ -71,6 +71,10 @@ public class DeviceControlSample1Tests
 
             form["TxtPort1"] = "91OO";
             Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnSamplePrint1"));
+            form["TxtPort1"] = form["TxtPort2"] = form["TxtPort3"] = "99999999999";
+            Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnSamplePrint1"));
+            Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnSampleDisplay1"));
+            Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnScannerConnect"));
         }
     }
 }

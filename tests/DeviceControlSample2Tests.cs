@@ -90,7 +90,7 @@ public class DeviceControlSample2Tests
     }
 
     [Fact]
-    public void PrintingBeforeConnectAndAPortThatIsNoNumberAreRefused()
+    public void PrintingBeforeConnectAndAPortThatIsNoNumberOrTooLargeAreRefused()
     {
         using (StandIn device = new StandIn())
         using (FormDriver form = Open(device))
@@ -98,6 +98,10 @@ public class DeviceControlSample2Tests
             Assert.Equal(new[] { "Print Error: 1002" }, form.ClickExpecting("BtnSamplePrint"));
             form["TxtPort1"] = "";
             Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnPrinterConnect"));
+            form["TxtPort1"] = form["TxtPort2"] = form["TxtPort3"] = "99999999999";
+            Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnPrinterConnect"));
+            Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnDisplayConnect"));
+            Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnScannerConnect"));
             Assert.Empty(device.Printed());
         }
     }

@@ -121,11 +121,11 @@ namespace DeviceControlSample2
             int port;
             try
             {
-                // Non-numeric text stops here, before Connect is called. The display and scanner
-                // ports get the same check.
+                // Non-numeric text, or a number too large for an int, stops here, before Connect is
+                // called. The display and scanner ports get the same check.
                 port = int.Parse(TxtPort1.Text);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 MessageBox.Show("Port number invalid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -295,7 +295,7 @@ namespace DeviceControlSample2
             {
                 port = int.Parse(TxtPort2.Text);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 MessageBox.Show("Port number invalid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -390,7 +390,7 @@ namespace DeviceControlSample2
             {
                 port = int.Parse(TxtPort3.Text);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 MessageBox.Show("Port number invalid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -123,11 +123,11 @@ namespace DeviceControlSample1
 
             try
             {
-                // Empty or non-numeric text raises FormatException, so the message is shown and
-                // nothing is connected.
+                // Empty or non-numeric text raises FormatException, and a number too large for an
+                // int OverflowException, so the message is shown and nothing is connected.
                 portNumber = int.Parse(TxtPort1.Text);
             }
-            catch (System.FormatException)
+            catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
             {
                 MessageBox.Show("Port number invalid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -172,7 +172,7 @@ namespace DeviceControlSample1
             {
                 portNumber = int.Parse(TxtPort1.Text);
             }
-            catch (System.FormatException)
+            catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
             {
                 MessageBox.Show("Port number invalid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -235,7 +235,7 @@ namespace DeviceControlSample1
             {
                 portNumber = int.Parse(TxtPort1.Text);
             }
-            catch (System.FormatException)
+            catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
             {
                 MessageBox.Show("Port number invalid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -287,7 +287,7 @@ namespace DeviceControlSample1
             {
                 portNumber = int.Parse(TxtPort2.Text);
             }
-            catch (System.FormatException)
+            catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
             {
                 MessageBox.Show("Port number invalid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -330,7 +330,7 @@ namespace DeviceControlSample1
             {
                 portNumber = int.Parse(TxtPort2.Text);
             }
-            catch (System.FormatException)
+            catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
             {
                 MessageBox.Show("Port number invalid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -371,7 +371,7 @@ namespace DeviceControlSample1
             {
                 portNumber = int.Parse(TxtPort3.Text);
             }
-            catch (System.FormatException)
+            catch (System.Exception ex) when (ex is System.FormatException || ex is System.OverflowException)
             {
                 MessageBox.Show("Port number invalid.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
