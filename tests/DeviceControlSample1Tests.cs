@@ -68,6 +68,7 @@ public class DeviceControlSample1Tests
             Assert.Equal(new[] { new[] { "127.0.0.1", "02:00:00:00:91:00" } }, form.AnswerSearch(true));
             form.Finish(done);
             Assert.Equal("127.0.0.1", form["TxtAddress3"]);
+            Assert.True(form.SearchDialog.IsDisposed, "the closed search dialog is disposed");
 
             form["TxtPort1"] = "91OO";
             Assert.Equal(new[] { "Port number invalid." }, form.ClickExpecting("BtnSamplePrint1"));

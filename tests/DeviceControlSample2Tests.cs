@@ -19,6 +19,7 @@ public class DeviceControlSample2Tests
                 form.AnswerSearch(false);
                 form.Finish(done);
                 Assert.Equal("", form["TxtAddress1"]);
+                Assert.True(form.SearchDialog.IsDisposed, "the closed search dialog is disposed");
 
                 done = form.Click("BtnSearch");
                 form.AnswerSearch(true);

@@ -20,6 +20,7 @@ public sealed class FormDriver : IDisposable
     private static Control ui;
     public readonly Form Form;
     private Exception failure;
+    public Form SearchDialog;
 
     static FormDriver()
     {
@@ -122,13 +123,14 @@ public sealed class FormDriver : IDisposable
 
     /// <summary>
     /// Answers the search dialog: chooses the first row and presses OK, or presses Cancel. Returns
-    /// the rows it listed.
+    /// the rows it listed, and keeps the dialog in SearchDialog.
     /// </summary>
     public string[][] AnswerSearch(bool chooseFirst)
     {
         string[][] rows = null;
         Dialog(f => f.GetType().Name == "fSearch", f =>
         {
+            SearchDialog = f;
             ListView list = f.Controls.OfType<ListView>().Single();
             rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray()).ToArray();
             if (chooseFirst) list.Items[0].Selected = true;

@@ -92,7 +92,7 @@ namespace DeviceControlSample2
                 return;
             }
 
-            fSearch fSrch = new fSearch();
+            using fSearch fSrch = new fSearch();
 
             fSrch.PrinterList = PrinterList;
             fSrch.ShowDialog();

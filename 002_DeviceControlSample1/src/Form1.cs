@@ -95,7 +95,7 @@ namespace DeviceControlSample1
             }
 
             // Display the printer list.
-            fSearch frmSearch = new fSearch();
+            using fSearch frmSearch = new fSearch();
             frmSearch.PrinterList = infoList;
 
             frmSearch.ShowDialog();
