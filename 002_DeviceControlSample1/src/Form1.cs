@@ -117,7 +117,7 @@ namespace DeviceControlSample1
         {
             int result;
 
-            int port = (int)comboBoxType.SelectedValue;
+            int portType = (int)comboBoxType.SelectedValue;
             string address = TxtAddress1.Text;
             int portNumber;
 
@@ -133,7 +133,7 @@ namespace DeviceControlSample1
                 return;
             }
 
-            result = printer.Connect(port, address, portNumber);
+            result = printer.Connect(portType, address, portNumber);
             if (result != 0)
             {
                 MessageBox.Show("Printer Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -164,7 +164,7 @@ namespace DeviceControlSample1
         {
             int result;
 
-            int port = (int)comboBoxType.SelectedValue;
+            int portType = (int)comboBoxType.SelectedValue;
             string address = TxtAddress1.Text;
             int portNumber;
 
@@ -178,7 +178,7 @@ namespace DeviceControlSample1
                 return;
             }
 
-            result = printer.Connect(port, address, portNumber);
+            result = printer.Connect(portType, address, portNumber);
             if (result != 0)
             {
                 MessageBox.Show("Printer Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -227,7 +227,7 @@ namespace DeviceControlSample1
         {
             int result;
 
-            int port = (int)comboBoxType.SelectedValue;
+            int portType = (int)comboBoxType.SelectedValue;
             string address = TxtAddress1.Text;
             int portNumber;
 
@@ -241,7 +241,7 @@ namespace DeviceControlSample1
                 return;
             }
 
-            result = printer.Connect(port, address, portNumber);
+            result = printer.Connect(portType, address, portNumber);
             if (result != 0)
             {
                 MessageBox.Show("Printer Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -279,7 +279,7 @@ namespace DeviceControlSample1
         {
             int result;
 
-            int port = (int)comboBoxType.SelectedValue;
+            int portType = (int)comboBoxType.SelectedValue;
             string address = TxtAddress2.Text;
             int portNumber;
 
@@ -293,7 +293,7 @@ namespace DeviceControlSample1
                 return;
             }
 
-            result = display.Connect(port, address, portNumber);
+            result = display.Connect(portType, address, portNumber);
             if (result != 0)
             {
                 MessageBox.Show("LineDisplay Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -322,7 +322,7 @@ namespace DeviceControlSample1
         {
             int result;
 
-            int port = (int)comboBoxType.SelectedValue;
+            int portType = (int)comboBoxType.SelectedValue;
             string address = TxtAddress2.Text;
             int portNumber;
 
@@ -336,7 +336,7 @@ namespace DeviceControlSample1
                 return;
             }
 
-            result = display.Connect(port, address, portNumber);
+            result = display.Connect(portType, address, portNumber);
             if (result != 0)
             {
                 MessageBox.Show("LineDisplay Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -363,7 +363,7 @@ namespace DeviceControlSample1
         {
             int result;
 
-            int port = (int)comboBoxType.SelectedValue;
+            int portType = (int)comboBoxType.SelectedValue;
             string address = TxtAddress3.Text;
             int portNumber;
 
@@ -379,7 +379,7 @@ namespace DeviceControlSample1
 
             // The scanner connection is left open here. It is closed only by the Disconnect button
             // or by Dispose when the form closes.
-            result = scanner.Connect(port, address, portNumber);
+            result = scanner.Connect(portType, address, portNumber);
             if (result != 0)
             {
                 MessageBox.Show("Scanner Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
