@@ -72,7 +72,7 @@ namespace DeviceControlSample1
         // Search printer by WiFi.
         private void BtnSearch_Click(object sender, EventArgs e)
         {
-            int result = 0;
+            int result = (int)ResultCodes.SUCCESS;
             CitizenPrinterInfo[] infoList;
 
             int portType = (int)comboBoxType.SelectedValue;
@@ -88,7 +88,7 @@ namespace DeviceControlSample1
 
             // infoList is used only when result is 0. Any other value shows the error and skips
             // the dialog.
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("Printer not found.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -134,27 +134,27 @@ namespace DeviceControlSample1
             }
 
             result = printer.Connect(portType, address, portNumber);
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("Printer Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
             printer.SetEncoding("UTF-8");
-            printer.TransactionPrint(11);
-            printer.PrintText("Device Control Sample 1\n\n", 1, 0, 0);
-            printer.PrintText("- Sample Print 1 -\n", 1, 0, 1);
-            printer.PrintText("1234567890123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890\n", 2, 0, 0);
-            printer.CutPaper(-4);
+            printer.TransactionPrint((int)ActionTypes.NORMAL);
+            printer.PrintText("Device Control Sample 1\n\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintText("- Sample Print 1 -\n", 1, (int)Alignment.LEFT, 1);
+            printer.PrintText("1234567890123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890\n", 2, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.CutPaper((int)Cutting.FULL_CUT);
             // Results of the commands above are not checked, and only the closing TransactionPrint
             // result is reported.
-            result = printer.TransactionPrint(12);
+            result = printer.TransactionPrint((int)ActionTypes.DOUBLE);
 
             // Disconnect runs before the result check, so the connection is closed whether or not
             // printing failed.
             printer.Disconnect();
 
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("Print Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -179,44 +179,44 @@ namespace DeviceControlSample1
             }
 
             result = printer.Connect(portType, address, portNumber);
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("Printer Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
             printer.SetEncoding("UTF-8");
-            printer.TransactionPrint(11);
+            printer.TransactionPrint((int)ActionTypes.NORMAL);
             printer.PrintTextPCFont("ABC Shop\n", 1, "Arial", 25, 264, 100, 100);
-            printer.PrintText("\nThank you very much.\nLooking forward to your visit again.\n", 1, 8, 0);
+            printer.PrintText("\nThank you very much.\nLooking forward to your visit again.\n", 1, (int)Alignment.CENTER, (int)PrinterStyle.NONE);
             // ToString() uses the current culture, so the date format on the receipt follows the
             // regional settings.
-            printer.PrintText(DateTime.Now.ToString() + "\n\n", 1, 0, 0);
+            printer.PrintText(DateTime.Now.ToString() + "\n\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
 
-            printer.PrintText("1001  Hamburger          4   12.00\n", 1, 0, 0);
-            printer.PrintText("1002  French fries       2    4.00\n", 1, 0, 0);
-            printer.PrintText("1003  Orange juice       2    3.00\n", 1, 0, 0);
-            printer.PrintText("1004  Apple juice        1    1.50\n", 1, 0, 0);
-            printer.PrintText("1005  Coke               2    2.00\n", 1, 0, 0);
+            printer.PrintText("1001  Hamburger          4   12.00\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintText("1002  French fries       2    4.00\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintText("1003  Orange juice       2    3.00\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintText("1004  Apple juice        1    1.50\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintText("1005  Coke               2    2.00\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
 
             // Totals are fixed text, not computed: 12.00 + 4.00 + 3.00 + 1.50 + 2.00 = 22.50, and
             // 22.50 + 1.80 = 24.30. Changing an item line means editing these by hand.
-            printer.PrintText("\nSub Total  ", 1, 0, 16);
-            printer.PrintText("       22.50", 1, 0, 0);
-            printer.PrintText("\nTax        ", 1, 0, 16);
-            printer.PrintText("        1.80", 1, 0, 0);
-            printer.PrintText("\nTotal       24.30\n\n", 1, 0, 16);
+            printer.PrintText("\nSub Total  ", 1, (int)Alignment.LEFT, (int)PrinterStyle.UNDERLINED);
+            printer.PrintText("       22.50", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintText("\nTax        ", 1, (int)Alignment.LEFT, (int)PrinterStyle.UNDERLINED);
+            printer.PrintText("        1.80", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintText("\nTotal       24.30\n\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.UNDERLINED);
 
-            printer.PrintBarCode("100000000012", 106, 80, 4, 1, 2);
+            printer.PrintBarCode("100000000012", (int)BarCodeType.JAN13, 80, 4, 1, (int)HRIPosition.BELOW);
 
-            printer.PrintText("\n", 1, 0, 0);
+            printer.PrintText("\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
 
-            printer.CutPaper(-4);
-            result = printer.TransactionPrint(12);
+            printer.CutPaper((int)Cutting.FULL_CUT);
+            result = printer.TransactionPrint((int)ActionTypes.DOUBLE);
 
             printer.Disconnect();
 
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("Print Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -242,33 +242,33 @@ namespace DeviceControlSample1
             }
 
             result = printer.Connect(portType, address, portNumber);
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("Printer Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            printer.TransactionPrint(11);
-            printer.PrintText("[ UPC-A ]\n", 0, 0, 0);
-            printer.PrintBarCode("123456789012", 101, 100, 3, 0, 2);
-            printer.PrintText("\n\n[ JAN-13 ]\n", 0, 0, 0);
-            printer.PrintBarCode("123456789012", 106, 100, 3, 0, 2);
-            printer.PrintText("\n\n[ CODE 39 ]\n", 0, 0, 0);
-            printer.PrintBarCode("ABC123", 109, 100, 3, 0, 2);
-            printer.PrintText("\n\n[ CODE 128 ]\n", 0, 0, 0);
-            printer.PrintBarCode("ABCD1234", 111, 100, 3, 0, 2);
-            printer.PrintText("\n\n[ CODABAR ]\n", 0, 0, 0);
-            printer.PrintBarCode("A23456789A", 108, 100, 3, 0, 2);
-            printer.PrintText("\n\n[ QR Code ]\n", 0, 0, 0);
-            printer.PrintQRCode("http://www.printer-vendor.example/", 6, 49, 0);
-            printer.PrintText("\n\n\n", 0, 0, 0);
+            printer.TransactionPrint((int)ActionTypes.NORMAL);
+            printer.PrintText("[ UPC-A ]\n", (int)PrinterFonts.FONT_A, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintBarCode("123456789012", (int)BarCodeType.UPCA, 100, 3, (int)Alignment.LEFT, (int)HRIPosition.BELOW);
+            printer.PrintText("\n\n[ JAN-13 ]\n", (int)PrinterFonts.FONT_A, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintBarCode("123456789012", (int)BarCodeType.JAN13, 100, 3, (int)Alignment.LEFT, (int)HRIPosition.BELOW);
+            printer.PrintText("\n\n[ CODE 39 ]\n", (int)PrinterFonts.FONT_A, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintBarCode("ABC123", (int)BarCodeType.CODE39, 100, 3, (int)Alignment.LEFT, (int)HRIPosition.BELOW);
+            printer.PrintText("\n\n[ CODE 128 ]\n", (int)PrinterFonts.FONT_A, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintBarCode("ABCD1234", (int)BarCodeType.CODE128, 100, 3, (int)Alignment.LEFT, (int)HRIPosition.BELOW);
+            printer.PrintText("\n\n[ CODABAR ]\n", (int)PrinterFonts.FONT_A, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintBarCode("A23456789A", (int)BarCodeType.CODABAR, 100, 3, (int)Alignment.LEFT, (int)HRIPosition.BELOW);
+            printer.PrintText("\n\n[ QR Code ]\n", (int)PrinterFonts.FONT_A, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
+            printer.PrintQRCode("http://www.printer-vendor.example/", (int)com.citizen.sdk.Width.WIDTH_6, (int)ECC.ECC_49, (int)Alignment.LEFT);
+            printer.PrintText("\n\n\n", (int)PrinterFonts.FONT_A, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
 
-            printer.CutPaper(-4);
-            result = printer.TransactionPrint(12);
+            printer.CutPaper((int)Cutting.FULL_CUT);
+            result = printer.TransactionPrint((int)ActionTypes.DOUBLE);
 
             printer.Disconnect();
 
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("Print Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -294,7 +294,7 @@ namespace DeviceControlSample1
             }
 
             result = display.Connect(portType, address, portNumber);
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("LineDisplay Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -311,7 +311,7 @@ namespace DeviceControlSample1
 
             display.Disconnect();
 
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("LineDisplay Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -337,7 +337,7 @@ namespace DeviceControlSample1
             }
 
             result = display.Connect(portType, address, portNumber);
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("LineDisplay Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -352,7 +352,7 @@ namespace DeviceControlSample1
 
             display.Disconnect();
 
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("LineDisplay Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -380,7 +380,7 @@ namespace DeviceControlSample1
             // The scanner connection is left open here. It is closed only by the Disconnect button
             // or by Dispose when the form closes.
             result = scanner.Connect(portType, address, portNumber);
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("Scanner Connect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -398,7 +398,7 @@ namespace DeviceControlSample1
             // keeps the last reported state.
             result = scanner.Disconnect();
 
-            if (result != 0)
+            if (result != (int)ResultCodes.SUCCESS)
             {
                 MessageBox.Show("Scanner Disconnect Error: " + result, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -416,10 +416,10 @@ namespace DeviceControlSample1
             // Codes other than 2001 and 2002 are only traced and leave the status box unchanged.
             switch (status)
             {
-                case 2001:
+                case (int)StatusUpdate.STAT_ONLINE:
                     ShowStatus("Online", Color.LightGreen);
                     break;
-                case 2002:
+                case (int)StatusUpdate.STAT_OFFLINE:
                     ShowStatus("Offline", Color.LightPink);
                     break;
             }
