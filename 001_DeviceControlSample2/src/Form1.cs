@@ -236,7 +236,7 @@ namespace DeviceControlSample2
 
             printer.PrintText("\nTotal       24.30\n\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.UNDERLINED);
 
-            printer.PrintBarCode("100000000012", 106, 80, 4, 1, (int)HRIPosition.BELOW);
+            printer.PrintBarCode("100000000012", (int)BarCodeType.JAN13, 80, 4, 1, (int)HRIPosition.BELOW);
             printer.PrintText("\n", 1, (int)Alignment.LEFT, (int)PrinterStyle.NONE);
             printer.CutPaper((int)Cutting.FULL_CUT);
             int ResultCode = printer.TransactionPrint((int)ActionTypes.DOUBLE);
