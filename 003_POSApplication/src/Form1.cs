@@ -89,52 +89,51 @@ namespace POSApplication
         {
             int cnt;
 
-            // This local receives the search result code and hides the order counter field of the
-            // same name. The field is not touched here.
-            int     count = 0;
+            // This local receives the search result code.
+            int     result = 0;
 
             com.citizen.sdk.ESCPOSPrinter printer;
-            com.citizen.sdk.CitizenPrinterInfo[] print;
+            com.citizen.sdk.CitizenPrinterInfo[] printerList;
 
             int selectedValue = (Int32)comboBox1.SelectedValue;
 
             listView1.Items.Clear();
 
             printer = new com.citizen.sdk.ESCPOSPrinter();
-            print = printer.SearchCitizenPrinter( selectedValue, 5, ref count );
+            printerList = printer.SearchCitizenPrinter( selectedValue, 5, ref result );
 
             // A nonzero code means the search failed. The code is shown and the list stays empty.
-            if ( count != 0 )
+            if ( result != 0 )
             {
-                showMessage( (Int32)count );
+                showMessage( result );
             }
             else
             {
-                for( cnt = 0; cnt < print.Length; cnt++ )
+                for( cnt = 0; cnt < printerList.Length; cnt++ )
                 {
                     string [] str = new string[2];
                     switch (selectedValue)
                     {
                     case 0: // Ethernet
-                        str[0] = print[cnt].ipAddress;
-                        str[1] = print[cnt].macAddress;
+                        str[0] = printerList[cnt].ipAddress;
+                        str[1] = printerList[cnt].macAddress;
                         break;
                     case 3: // USB
-                        str[0] = print[cnt].deviceName;
-                        str[1] = print[cnt].printerModel;
+                        str[0] = printerList[cnt].deviceName;
+                        str[1] = printerList[cnt].printerModel;
                         break;
                     // Serial and parallel fill only the first column; the second stays null.
                     case 4: // Serial
-                        str[0] = print[cnt].deviceName;
+                        str[0] = printerList[cnt].deviceName;
                         break;
                     case 5: // Parallel
-                        str[0] = print[cnt].deviceName;
+                        str[0] = printerList[cnt].deviceName;
                         break;
                     // Bluetooth puts the device address first and the name second, because Connect
                     // uses the first column.
                     case 1://Bluetooth
-                        str[1] = print[cnt].deviceName;
-                        str[0] = print[cnt].bdAddress;
+                        str[1] = printerList[cnt].deviceName;
+                        str[0] = printerList[cnt].bdAddress;
                         break;
                     }
                     listView1.Items.Add(new ListViewItem(str));
@@ -260,7 +259,7 @@ namespace POSApplication
             printer.Disconnect();
 
             // エラーチェックおよび通知
-            showMessage((Int32)ret);
+            showMessage(ret);
         }
         //********************************************************************************
         // 2inch/3inch領収書印刷
@@ -344,7 +343,7 @@ namespace POSApplication
             printer.Disconnect();
 
             // エラーチェックおよび通知
-            showMessage((Int32)ret);
+            showMessage(ret);
         }
         //********************************************************************************
         // 2inch/3inch調理指示印刷
@@ -423,7 +422,7 @@ namespace POSApplication
             printer.Disconnect();
 
             // エラーチェックおよび通知
-            showMessage((Int32)ret);
+            showMessage(ret);
         }
         //********************************************************************************
         // 2inch/3inch一枚伝票印刷
@@ -561,7 +560,7 @@ namespace POSApplication
             printer.Disconnect();
 
             // エラーチェックおよび通知
-            showMessage((Int32)ret);
+            showMessage(ret);
         }
         //********************************************************************************
         // 2inch/3inchゲスト伝票　印刷
@@ -812,7 +811,7 @@ namespace POSApplication
             printer.Disconnect();
 
             // エラーチェックおよび通知
-            showMessage( ( Int32 ) ret );
+            showMessage( ret );
         }
 
         /// <summary>
