@@ -432,15 +432,16 @@ namespace POSApplication
             int ret;
 
             //2inch orFont A
-            int Col1 = 30;
-            int Col2 = 0;
+            int rowWidth = 30;
+            int headerAttribute = 0;
 
-            // Col2 is passed as the attribute argument of the header values: 0 on 2-inch, 16 on
-            // 3-inch. Col1 is the padded width of each table row before its closing border.
+            // headerAttribute is passed as the attribute argument of the header values: 0 on
+            // 2-inch, 16 on 3-inch. rowWidth is the padded width of each table row before its
+            // closing border.
             if (radioButton2.Checked == true) // 3inchPaper and Font B
             {
-                Col1 = 46;
-                Col2 = 16;
+                rowWidth = 46;
+                headerAttribute = 16;
             }
 
             com.citizen.sdk.ESCPOSPrinter printer;
@@ -475,44 +476,44 @@ namespace POSApplication
             printer.PrintText("テーブル",
                                 0, 0, 0);
             printer.PrintPaddingText(" A03 ",
-                                     0, Col2, 7, 1);
+                                     0, headerAttribute, 7, 1);
             printer.PrintText("   伝　票 ",
                                 0, 0, 0);
             printer.PrintPaddingText(string.Format("{0:00000}", count) + "\n",
-                                     0, Col2, 8, 1);
+                                     0, headerAttribute, 8, 1);
 
             printer.PrintText("人　数  ",
                                 0, 0, 0);
             printer.PrintPaddingText(" 2 ",
-                                   0, Col2, 7, 1);
+                                   0, headerAttribute, 7, 1);
             printer.PrintText("   担　当 ",
                                 0, 0, 0);
             printer.PrintPaddingText("田中\n",
-                                   0, Col2, 8, 1);
+                                   0, headerAttribute, 8, 1);
 
             printer.PrintText("時　刻  ",
                                    0, 0, 0);
             printer.PrintPaddingText(" " + orders_Time + " ",
-                                   0, Col2, 7, 1);
+                                   0, headerAttribute, 7, 1);
             printer.PrintText("   HT番号 ",
                                    0, 0, 0);
             printer.PrintPaddingText("HT001\n",
-                                   0, Col2, 8, 1);
+                                   0, headerAttribute, 8, 1);
 
             // Line spacing is 24 while the ruled table prints and is set back to 34 after it.
             // Anything printed in between uses 24.
             printer.SetRecLineSpacing(24);
 
             printer.PrintPaddingText("┏━┯━━┯━━━━━━━━━━━━━━━━━",
-                                        0, 0, Col1, 0);
+                                        0, 0, rowWidth, 0);
             printer.PrintText("┓\n",
                                         0, 0, 0);
             printer.PrintPaddingText("┃　│数量│　　品　　名",
-                                        0, 0, Col1, 0);
+                                        0, 0, rowWidth, 0);
             printer.PrintText("┃\n",
                                         0, 0, 0);
             printer.PrintPaddingText("┠─┼──┼─────────────────",
-                                        0, 0, Col1, 0);
+                                        0, 0, rowWidth, 0);
             printer.PrintText("┨\n",
                                         0, 0, 0);
 
@@ -526,27 +527,27 @@ namespace POSApplication
                             0, 0, 1);
                 printer.PrintPaddingText(orders[i].Num.ToString(),
                                             0, 17, 2, 1);
-                // The name cell is Col1 - 10 wide: 20 on 2-inch and 36 on 3-inch.
+                // The name cell is rowWidth - 10 wide: 20 on 2-inch and 36 on 3-inch.
                 printer.PrintPaddingText("│" + orders[i].Name,
-                                            0, 1, Col1 - 10, 0);
+                                            0, 1, rowWidth - 10, 0);
                 printer.PrintText("┃\n",
                             0, 0, 1);
             }
             // Three blank rows follow the items, whatever the number of items.
             printer.PrintPaddingText("┃　│    │                            ",
-                                        0, 0, Col1, 0);
+                                        0, 0, rowWidth, 0);
             printer.PrintText("┃\n",
                                         0, 0, 0);
             printer.PrintPaddingText("┃　│    │                            ",
-                                        0, 0, Col1, 0);
+                                        0, 0, rowWidth, 0);
             printer.PrintText("┃\n",
                                         0, 0, 0);
             printer.PrintPaddingText("┃　│    │                            ",
-                                        0, 0, Col1, 0);
+                                        0, 0, rowWidth, 0);
             printer.PrintText("┃\n",
                                         0, 0, 0);
             printer.PrintPaddingText("┗━┷━━┷━━━━━━━━━━━━━━━━━",
-                                        0, 0, Col1, 0);
+                                        0, 0, rowWidth, 0);
             printer.PrintText("┛",
                                         0, 0, 0);
 
