@@ -90,7 +90,7 @@ namespace POSApplication
             int cnt;
 
             // This local receives the search result code.
-            int     result = 0;
+            int     result = (int)com.citizen.sdk.ResultCodes.SUCCESS;
 
             com.citizen.sdk.ESCPOSPrinter printer;
             com.citizen.sdk.CitizenPrinterInfo[] printerList;
@@ -103,7 +103,7 @@ namespace POSApplication
             printerList = printer.SearchCitizenPrinter( selectedValue, 5, ref result );
 
             // A nonzero code means the search failed. The code is shown and the list stays empty.
-            if ( result != 0 )
+            if ( result != (int)com.citizen.sdk.ResultCodes.SUCCESS )
             {
                 showMessage( result );
             }
@@ -177,7 +177,7 @@ namespace POSApplication
             // On failure Connect has already shown its own message, so the caller just returns.
             // Nothing is printed and the counter is not advanced.
             ret = Connect(printer);
-            if ( ret != 0 )
+            if ( ret != (int)com.citizen.sdk.ResultCodes.SUCCESS )
             {
                 return; // 接続エラー
             }
@@ -199,7 +199,7 @@ namespace POSApplication
             // The encoding is set before any text goes out, since the Japanese strings below are
             // sent in Shift_JIS. In that encoding the backslash before each amount is the byte
             // that JIS X 0201 shows as a yen sign.
-            printer.TransactionPrint(11);
+            printer.TransactionPrint((int)com.citizen.sdk.ActionTypes.NORMAL);
 
             // The relative path is resolved against the current working directory, not the folder
             // of the executable.
@@ -249,11 +249,11 @@ namespace POSApplication
                             1, 
                             0,
                             0);
-            printer.CutPaper( -4 );
+            printer.CutPaper( (int)com.citizen.sdk.Cutting.FULL_CUT );
 
             // The result shown to the user is the one TransactionPrint returns here. It is read
             // before Disconnect, and the printer is disconnected whatever the value.
-            ret = printer.TransactionPrint(12);
+            ret = printer.TransactionPrint((int)com.citizen.sdk.ActionTypes.DOUBLE);
 
             // プリンタの切断
             printer.Disconnect();
@@ -276,7 +276,7 @@ namespace POSApplication
             // プリンタへの接続
             printer = new com.citizen.sdk.ESCPOSPrinter();
             ret = Connect(printer);
-            if (ret != 0)
+            if (ret != (int)com.citizen.sdk.ResultCodes.SUCCESS)
             {
                 return; // 接続エラー
             }
@@ -290,7 +290,7 @@ namespace POSApplication
 
             // 印刷
             printer.SetEncoding("Shift_JIS");
-            printer.TransactionPrint(11);
+            printer.TransactionPrint((int)com.citizen.sdk.ActionTypes.NORMAL);
 
             printer.PrintText(     "領 収 書",
                                     1,
@@ -335,9 +335,9 @@ namespace POSApplication
                                     1,
                                     0, 0);
 
-            printer.CutPaper( -4 );
+            printer.CutPaper( (int)com.citizen.sdk.Cutting.FULL_CUT );
 
-            ret = printer.TransactionPrint(12);
+            ret = printer.TransactionPrint((int)com.citizen.sdk.ActionTypes.DOUBLE);
 
             // プリンタの切断
             printer.Disconnect();
@@ -369,7 +369,7 @@ namespace POSApplication
             // プリンタへの接続
             printer = new com.citizen.sdk.ESCPOSPrinter();
             ret = Connect(printer);
-            if (ret != 0)
+            if (ret != (int)com.citizen.sdk.ResultCodes.SUCCESS)
             {
                 return; // 接続エラー
             }
@@ -384,7 +384,7 @@ namespace POSApplication
 
             // 印刷
             printer.SetEncoding("Shift_JIS");
-            printer.TransactionPrint(11);
+            printer.TransactionPrint((int)com.citizen.sdk.ActionTypes.NORMAL);
 
             byte[] cmd = { 0x1B, 0x1E, 0x00,
                                          0x1B, 0x1E, 0x00,
@@ -413,10 +413,10 @@ namespace POSApplication
                                 1, 0, 0);
 
                 count++;
-                printer.CutPaper( -4 );
+                printer.CutPaper( (int)com.citizen.sdk.Cutting.FULL_CUT );
             }
 
-            ret = printer.TransactionPrint(12);
+            ret = printer.TransactionPrint((int)com.citizen.sdk.ActionTypes.DOUBLE);
 
             // プリンタの切断
             printer.Disconnect();
@@ -449,7 +449,7 @@ namespace POSApplication
             // プリンタへの接続
             printer = new com.citizen.sdk.ESCPOSPrinter();
             ret = Connect(printer);
-            if (ret != 0)
+            if (ret != (int)com.citizen.sdk.ResultCodes.SUCCESS)
             {
                 return; // 接続エラー
             }
@@ -463,7 +463,7 @@ namespace POSApplication
 
             // 印刷
             printer.SetEncoding("Shift_JIS");
-            printer.TransactionPrint(11);
+            printer.TransactionPrint((int)com.citizen.sdk.ActionTypes.NORMAL);
 
             byte[] cmd = { 0x1B, 0x1E, 0x00,
                                          0x1B, 0x1E, 0x00,
@@ -553,9 +553,9 @@ namespace POSApplication
 
             printer.SetRecLineSpacing(34);
 
-            printer.CutPaper( -4 );
+            printer.CutPaper( (int)com.citizen.sdk.Cutting.FULL_CUT );
 
-            ret = printer.TransactionPrint(12);
+            ret = printer.TransactionPrint((int)com.citizen.sdk.ActionTypes.DOUBLE);
 
             // プリンタの切断
             printer.Disconnect();
@@ -581,7 +581,7 @@ namespace POSApplication
             // プリンタへの接続
             printer = new com.citizen.sdk.ESCPOSPrinter();
             ret = Connect(printer);
-            if (ret != 0)
+            if (ret != (int)com.citizen.sdk.ResultCodes.SUCCESS)
             {
                 return; // 接続エラー
             }
@@ -596,7 +596,7 @@ namespace POSApplication
 
             // 印刷
             printer.SetEncoding("Shift_JIS");
-            printer.TransactionPrint(11);
+            printer.TransactionPrint((int)com.citizen.sdk.ActionTypes.NORMAL);
 
             // The header is laid out in page mode across two print areas. Each line is placed by
             // setting the vertical position first, stepping by 32, so five lines sit at 0 to 128.
@@ -802,11 +802,11 @@ namespace POSApplication
                                 1, 0, 0);
 
             printer.PrintBarCode("123456789012",
-                                   101, 50, 2, 1, 0);
+                                   (int)com.citizen.sdk.BarCodeType.UPCA, 50, 2, 1, 0);
 
-            printer.CutPaper( -4 );
+            printer.CutPaper( (int)com.citizen.sdk.Cutting.FULL_CUT );
 
-            ret = printer.TransactionPrint( 12 );
+            ret = printer.TransactionPrint( (int)com.citizen.sdk.ActionTypes.DOUBLE );
 
             // プリンタの切断
             printer.Disconnect();
@@ -916,14 +916,14 @@ namespace POSApplication
             {
                 MessageBox.Show("アドレスが選択されていません。", "結果", MessageBoxButtons.OK,
                                                             MessageBoxIcon.Error);
-                return 1104;
+                return (int)com.citizen.sdk.ResultCodes.ERR_FAILURE;
             }
 
             // The first column holds an IP address, device name or Bluetooth address, depending on
             // the interface, matching how BtnSearch_Click filled the rows. Failures are reported
             // here, so callers return without showing anything more.
             ret = printer.Connect(selectedValue, listView1.SelectedItems[0].Text);
-            if (ret != 0)
+            if (ret != (int)com.citizen.sdk.ResultCodes.SUCCESS)
             {
                 showMessage(ret);
             }
