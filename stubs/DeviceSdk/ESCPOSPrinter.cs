@@ -149,7 +149,7 @@ namespace com.citizen.sdk
         public int PrintText(string data, int font, int alignment, int style)
         {
             return Text(data, font, Align(alignment), style & 1,
-                (style & 16) != 0 || (alignment & 128) != 0 ? 1 : 0, 0);
+                (style & (int)PrinterStyle.UNDERLINED) != 0 || (alignment & 128) != 0 ? 1 : 0, 0);
         }
 
         /// <summary>
@@ -323,7 +323,7 @@ namespace com.citizen.sdk
         /// <summary>0, 1, 2 as ESC a; or 8 centre and 16 right, as PrintText takes them.</summary>
         private static int Align(int value)
         {
-            return (value & 8) != 0 ? 1 : (value & 16) != 0 ? 2 : value & 3;
+            return (value & (int)Alignment.CENTER) != 0 ? 1 : (value & 16) != 0 ? 2 : value & 3;
         }
 
         private int Text(string data, int font, int align, int bold, int underline, int size)
