@@ -28,16 +28,22 @@ public sealed class FormDriver : IDisposable
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(StandIn).TypeHandle);
         ManualResetEvent ready = new ManualResetEvent(false);
         Control marshal = null;
+        Exception failed = null;
         Thread t = new Thread(() =>
         {
-            marshal = new Control();
-            marshal.CreateControl();
+            try
+            {
+                marshal = new Control();
+                marshal.CreateControl();
+            }
+            catch (Exception e) { failed = e; }
             ready.Set();
-            Application.Run();
+            if (failed == null) Application.Run();
         }) { IsBackground = true };
         t.SetApartmentState(ApartmentState.STA);
         t.Start();
         ready.WaitOne();
+        if (failed != null) throw new Exception("Windows Forms could not start", failed);
         ui = marshal;
     }
 
