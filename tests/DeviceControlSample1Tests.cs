@@ -2,7 +2,7 @@ using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>002_DeviceControlSample1: each job through its real Form1, the stand-in as the device.</summary>
+/// <summary>DeviceControlSample1: each job through its real Form1, the stand-in as the device.</summary>
 public class DeviceControlSample1Tests
 {
     internal static FormDriver Open(StandIn device) => FormDriver.Sample(() => new DeviceControlSample1.Form1(), device);
@@ -80,7 +80,7 @@ public class DeviceControlSample1Tests
     }
 }
 
-/// <summary>002_DeviceControlSample1's line display and scanner, with the stand-in's.</summary>
+/// <summary>DeviceControlSample1's line display and scanner, with the stand-in's.</summary>
 public class DeviceControlSample1DisplayAndScannerTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using System.Text;
 using Xunit;
 
-/// <summary>001_DeviceControlSample2: each job through its real Form1, the stand-in as the device.</summary>
+/// <summary>DeviceControlSample2: each job through its real Form1, the stand-in as the device.</summary>
 public class DeviceControlSample2Tests
 {
     internal static FormDriver Open(StandIn device) => FormDriver.Sample(() => new DeviceControlSample2.Form1(), device);
@@ -108,7 +108,7 @@ public class DeviceControlSample2Tests
     }
 }
 
-/// <summary>001_DeviceControlSample2's line display and its closing, with the stand-in's display.</summary>
+/// <summary>DeviceControlSample2's line display and its closing, with the stand-in's display.</summary>
 public class DeviceControlSample2DisplayTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
-/// <summary>003_POSApplication: search on each interface and each print job, the stand-in as the printer.</summary>
+/// <summary>POSApplication: search on each interface and each print job, the stand-in as the printer.</summary>
 public class POSApplicationTests
 {
     private const string Success = "正常終了  (0)";
