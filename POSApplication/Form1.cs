@@ -828,16 +828,16 @@ namespace POSApplication
             // default message.
             switch (result)
             {
-            case 0:                 // SUCCESS
+            case (int)com.citizen.sdk.ResultCodes.SUCCESS:                 // SUCCESS
                 msg = "正常終了";
                 break;
-            case 1001:           // device is already opened
+            case (int)com.citizen.sdk.ResultCodes.ERR_CONNECTED:           // device is already opened
                 msg = "プリンターへ既に接続済みです。";
                 break;
-            case 1002:                 // device is not open
+            case (int)com.citizen.sdk.ResultCodes.ERR_NOT_CONNECTED:                 // device is not open
                 msg = "プリンターへ接続していません。";
                 break;
-            case 1003:               // failure opening device
+            case (int)com.citizen.sdk.ResultCodes.ERR_CONNECT:               // failure opening device
                 msg = "プリンターへ接続できませんでした。";
                 break;
             case 1004:               // can not get printer model name
@@ -849,31 +849,31 @@ namespace POSApplication
             case 1010:          //  Windows printer driver status library used 
                 msg = "Windowsドライバーのステータス機能が有効でした。";
                 break;
-            case 1101:         // a parameter was out of range
+            case (int)com.citizen.sdk.ResultCodes.ERR_PARAM:         // a parameter was out of range
                 msg = "サポートされていない処理または無効なパラメータ値です。";
                 break;
-            case 1102:               // printer is off line
+            case (int)com.citizen.sdk.ResultCodes.ERR_OFFLINE:               // printer is off line
                 msg = "プリンターがオフラインです。";
                 break;
-            case 1103:          // file does not exist
+            case (int)com.citizen.sdk.ResultCodes.ERR_NO_FILE:          // file does not exist
                 msg = "指定のファイルが存在しません。";
                 break;
-            case 1104:      // operation failed
+            case (int)com.citizen.sdk.ResultCodes.ERR_FAILURE:      // operation failed
                 msg = "要求された処理が実行できません。";
                 break;
-            case 1105:               // response failure
+            case (int)com.citizen.sdk.ResultCodes.ERR_NO_RESPONSE:               // response failure
                 msg = "所定の時間が経過してもプリンターからの応答がありません。";
                 break;
-            case 1106:      // no printer found
+            case (int)com.citizen.sdk.ResultCodes.ERR_NO_TARGET:      // no printer found
                 msg = "プリンター検索にてプリンターが見つかりません。";
                 break;
-            case 1201:                  // printer cover is open
+            case (int)com.citizen.sdk.ResultCodes.ERR_COVER_OPEN:                  // printer cover is open
                 msg = "プリンターのカバーが開いています。";
                 break;
-            case 1202:           // out of paper
+            case (int)com.citizen.sdk.ResultCodes.ERR_PAPER_OUT:           // out of paper
                 msg = "用紙切れです。";
                 break;
-            case 1203:    // unsupported format ( JPEG )
+            case (int)com.citizen.sdk.ResultCodes.ERR_UNSUPPORTED:    // unsupported format ( JPEG )
                 msg = "指定されたファイルの書式がサポートされていません。";
                 break;
             case 1204:      // over the limit specified in the advanced setting function.
